@@ -367,6 +367,8 @@ namespace ABPLCTagProvider
                     _MemoryArea.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
                     _MemoryArea.ShowDialog();
                 }
+                // A cancelled edit keeps the entry, which must not stay hidden from the duplicate check.
+                dMemoryAreaStorage.EditFlag = false;
             }
             else
             {
