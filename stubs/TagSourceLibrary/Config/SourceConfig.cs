@@ -124,7 +124,8 @@ namespace TagSourceLibrary.Config
             {
                 return -1;
             }
-            for (int i = section + 1; i < SectionEnd(lines, section); i++)
+            int end = SectionEnd(lines, section);
+            for (int i = section + 1; i < end; i++)
             {
                 int equals = lines[i].IndexOf('=');
                 if (equals > 0 && string.Equals(lines[i].Substring(0, equals).Trim(), key, StringComparison.OrdinalIgnoreCase))
