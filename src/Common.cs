@@ -308,8 +308,9 @@ namespace ABPLCTagProvider
         private static List<MemoryAreaLimits> GetMemoryAreaLimits()
         {
             // I, O and S default the file number to 0 and label the field "Slot Number:". The
-            // file-based areas default to -1 and label it "File Number:". The file field is
-            // editable only for I, O and S on PLC2 and PLC5.
+            // file-based areas default to -1 and label it "File Number:". MemoryArea assigns
+            // IsFileDisabled to the field's Enabled, so the field is locked only for I, O and S on
+            // PLC2 and PLC5, where slot 0 is the only choice.
             return new List<MemoryAreaLimits>()
             {  
                 new MemoryAreaLimits{MemoryType=ITYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileDisabled=false,Helper1="0-0",Helper2="1-191"}

@@ -73,6 +73,8 @@ namespace ABPLCTagProvider
             // leaves it null, so only this constructor suits a form that loads or saves.
             _config = new ABPLCConfig(configPath, source);
             InitializeComponent();
+            // With disableOk the dialog can be looked at and cancelled, but not saved.
+            ButtonOK.Enabled = !disableOk;
             // Must run before LoadPreConfiguredValue, which selects a family by combo index.
             LoadPlcFamily();
             LoadPreConfiguredValue();

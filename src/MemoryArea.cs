@@ -196,6 +196,12 @@ namespace ABPLCTagProvider
         {
             if (!string.IsNullOrEmpty(FileSlotTextBox.Text.Trim()) && !string.IsNullOrEmpty(SizeTextBox.Text.Trim()))
             {
+                // Pasted text is not filtered by KeyPress, and a long number overflows Int32, so
+                // either one fails here and gets the boundary message instead of an exception.
+                if (!Int32.TryParse(FileSlotTextBox.Text.Trim(), out _) || !Int32.TryParse(SizeTextBox.Text.Trim(), out _))
+                {
+                    return false;
+                }
                 // Limits are read back from the helper label text, in the form "min-max" or
                 // "x,min-max". Only the first character before the comma is taken as the extra
                 // allowed number. Example: "2,9-255" accepts file 2 or any file from 9 to 255.

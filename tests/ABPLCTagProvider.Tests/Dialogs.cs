@@ -33,7 +33,12 @@ namespace ABPLCTagProvider.Tests
                     captions.Add(top.Text);
                     // Run after the tick: a busy timer does not tick again, and a step may open a window.
                     Action<Form> step = queue.Count > 0 ? queue.Dequeue() : f => f.Close();
-                    top.BeginInvoke(step, top);
+                    // A step that throws is recorded by the exception's name, and its window closed.
+                    top.BeginInvoke((Action)(() =>
+                    {
+                        try { step(top); }
+                        catch (Exception ex) { captions.Add(ex.GetType().Name); top.Close(); }
+                    }));
                 };
                 timer.Start();
                 click();

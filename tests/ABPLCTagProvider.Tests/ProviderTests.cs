@@ -204,6 +204,7 @@ namespace ABPLCTagProvider.Tests
             Assert.Equal(refused, AddArea(form, 0, "1", "10"));
             Assert.Equal(accepted, AddArea(form, 0, "0", "10"));
             Assert.Equal(new[] { "MemoryArea", "check file/slot and size fields", "Boundary Limit Exceeds", "MemoryArea" }, AddArea(form, N_TYPE, "", "10"));
+            Assert.Equal(refused, AddArea(form, N_TYPE, "20", "99999999999"));
 
             Dialogs.Get<ComboBox>(form, "PLCFamilyComboBox").SelectedIndex = 3;
             Assert.Equal(accepted, AddArea(form, N_TYPE, "7", "10"));
