@@ -301,92 +301,91 @@ namespace ABPLCTagProvider
 
         /// <summary>
         /// There is one entry per memory type per family: 10 types × 4 families = 40 entries. Every
-        /// family value used matches a *_VALUE constant. Helper1 and Helper2 hold range text such
-        /// as "1-191". For SLC500 the text can be a single number followed by a range, as in
-        /// "3,9-999". Any parser of these strings has to accept both forms.
+        /// family value used matches a *_VALUE constant. FileSlotRange and SizeRange hold range
+        /// text such as "1-191". For SLC500 the text can be a single number followed by a range, as
+        /// in "3,9-999". Any parser of these strings has to accept both forms.
         /// </summary>
         private static List<MemoryAreaLimits> GetMemoryAreaLimits()
         {
             // I, O and S default the file number to 0 and label the field "Slot Number:". The
-            // file-based areas default to -1 and label it "File Number:". MemoryArea assigns
-            // IsFileDisabled to the field's Enabled, so the field is locked only for I, O and S on
-            // PLC2 and PLC5, where slot 0 is the only choice.
+            // file-based areas default to -1 and label it "File Number:". The field is locked
+            // only for I, O and S on PLC2 and PLC5, where slot 0 is the only choice.
             return new List<MemoryAreaLimits>()
             {  
-                new MemoryAreaLimits{MemoryType=ITYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileDisabled=false,Helper1="0-0",Helper2="1-191"}
+                new MemoryAreaLimits{MemoryType=ITYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileEnabled=false,FileSlotRange="0-0",SizeRange="1-191"}
                ,
-               new MemoryAreaLimits{MemoryType=ITYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileDisabled=false,Helper1="0-0",Helper2="1-191"}               ,
-               new MemoryAreaLimits{MemoryType=ITYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileDisabled=true,Helper1="0-0",Helper2="1-191"}               ,
-               new MemoryAreaLimits{MemoryType=ITYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileDisabled=true,Helper1="1-30",Helper2="1-32"}               ,
+               new MemoryAreaLimits{MemoryType=ITYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileEnabled=false,FileSlotRange="0-0",SizeRange="1-191"}               ,
+               new MemoryAreaLimits{MemoryType=ITYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileEnabled=true,FileSlotRange="0-0",SizeRange="1-191"}               ,
+               new MemoryAreaLimits{MemoryType=ITYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileEnabled=true,FileSlotRange="1-30",SizeRange="1-32"}               ,
 
 
 
-                 new MemoryAreaLimits{MemoryType=OTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileDisabled=false,Helper1="0-0",Helper2="1-191"}
+                 new MemoryAreaLimits{MemoryType=OTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileEnabled=false,FileSlotRange="0-0",SizeRange="1-191"}
                ,
-               new MemoryAreaLimits{MemoryType=OTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileDisabled=false,Helper1="0-0",Helper2="1-191"}               ,
-               new MemoryAreaLimits{MemoryType=OTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileDisabled=true,Helper1="0-0",Helper2="1-191"}               ,
-               new MemoryAreaLimits{MemoryType=OTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileDisabled=true,Helper1="1-30",Helper2="1-32"}               ,
+               new MemoryAreaLimits{MemoryType=OTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileEnabled=false,FileSlotRange="0-0",SizeRange="1-191"}               ,
+               new MemoryAreaLimits{MemoryType=OTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileEnabled=true,FileSlotRange="0-0",SizeRange="1-191"}               ,
+               new MemoryAreaLimits{MemoryType=OTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileEnabled=true,FileSlotRange="1-30",SizeRange="1-32"}               ,
 
 
-                 new MemoryAreaLimits{MemoryType=STYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileDisabled=false,Helper1="0-0",Helper2="1-999"}
+                 new MemoryAreaLimits{MemoryType=STYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileEnabled=false,FileSlotRange="0-0",SizeRange="1-999"}
                ,
-               new MemoryAreaLimits{MemoryType=STYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileDisabled=false,Helper1="0-0",Helper2="1-999"}               ,
-               new MemoryAreaLimits{MemoryType=STYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileDisabled=true,Helper1="0-0",Helper2="1-999"}               ,
-               new MemoryAreaLimits{MemoryType=STYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileDisabled=true,Helper1="0-0",Helper2="1-999"}               ,
+               new MemoryAreaLimits{MemoryType=STYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileEnabled=false,FileSlotRange="0-0",SizeRange="1-999"}               ,
+               new MemoryAreaLimits{MemoryType=STYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileEnabled=true,FileSlotRange="0-0",SizeRange="1-999"}               ,
+               new MemoryAreaLimits{MemoryType=STYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=0,FileSlotLabel="Slot Number:",IsFileEnabled=true,FileSlotRange="0-0",SizeRange="1-999"}               ,
 
 
                //BTYPE Limits
-                new MemoryAreaLimits{MemoryType=BTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}
+                new MemoryAreaLimits{MemoryType=BTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}
                ,
-               new MemoryAreaLimits{MemoryType=BTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}               ,
-               new MemoryAreaLimits{MemoryType=BTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}               ,
-               new MemoryAreaLimits{MemoryType=BTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3,9-999",Helper2="1-999"}               ,
+               new MemoryAreaLimits{MemoryType=BTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}               ,
+               new MemoryAreaLimits{MemoryType=BTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}               ,
+               new MemoryAreaLimits{MemoryType=BTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3,9-999",SizeRange="1-999"}               ,
 
                  //TTYPE Limits
-                new MemoryAreaLimits{MemoryType=TTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}
+                new MemoryAreaLimits{MemoryType=TTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}
                ,
-               new MemoryAreaLimits{MemoryType=TTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}               ,
-               new MemoryAreaLimits{MemoryType=TTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}               ,
-               new MemoryAreaLimits{MemoryType=TTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="4,9-999",Helper2="1-999"}               ,
+               new MemoryAreaLimits{MemoryType=TTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}               ,
+               new MemoryAreaLimits{MemoryType=TTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}               ,
+               new MemoryAreaLimits{MemoryType=TTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="4,9-999",SizeRange="1-999"}               ,
 
                  //CTYPE Limits
-                new MemoryAreaLimits{MemoryType=CTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}
+                new MemoryAreaLimits{MemoryType=CTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}
                ,
-               new MemoryAreaLimits{MemoryType=CTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}               ,
-               new MemoryAreaLimits{MemoryType=CTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}               ,
-               new MemoryAreaLimits{MemoryType=CTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="5,9-999",Helper2="1-999"}               ,
+               new MemoryAreaLimits{MemoryType=CTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}               ,
+               new MemoryAreaLimits{MemoryType=CTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}               ,
+               new MemoryAreaLimits{MemoryType=CTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="5,9-999",SizeRange="1-999"}               ,
 
 
                 //RTYPE Limits
-                new MemoryAreaLimits{MemoryType=RTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}
+                new MemoryAreaLimits{MemoryType=RTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}
                ,
-               new MemoryAreaLimits{MemoryType=RTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}               ,
-               new MemoryAreaLimits{MemoryType=RTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}               ,
-               new MemoryAreaLimits{MemoryType=RTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="6,9-999",Helper2="1-999"}               ,
+               new MemoryAreaLimits{MemoryType=RTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}               ,
+               new MemoryAreaLimits{MemoryType=RTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}               ,
+               new MemoryAreaLimits{MemoryType=RTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="6,9-999",SizeRange="1-999"}               ,
 
 
                  //NTYPE Limits
-                new MemoryAreaLimits{MemoryType=NTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}
+                new MemoryAreaLimits{MemoryType=NTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}
                ,
-               new MemoryAreaLimits{MemoryType=NTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}               ,
-               new MemoryAreaLimits{MemoryType=NTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}               ,
-               new MemoryAreaLimits{MemoryType=NTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="7,9-999",Helper2="1-999"}               ,
+               new MemoryAreaLimits{MemoryType=NTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}               ,
+               new MemoryAreaLimits{MemoryType=NTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}               ,
+               new MemoryAreaLimits{MemoryType=NTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="7,9-999",SizeRange="1-999"}               ,
               
 
                 //FTYPE Limits
-                new MemoryAreaLimits{MemoryType=FTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}
+                new MemoryAreaLimits{MemoryType=FTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}
                ,
-               new MemoryAreaLimits{MemoryType=FTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}               ,
-               new MemoryAreaLimits{MemoryType=FTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-1999"}               ,
-               new MemoryAreaLimits{MemoryType=FTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="8,9-999",Helper2="1-999"}               ,
+               new MemoryAreaLimits{MemoryType=FTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}               ,
+               new MemoryAreaLimits{MemoryType=FTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-1999"}               ,
+               new MemoryAreaLimits{MemoryType=FTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="8,9-999",SizeRange="1-999"}               ,
                
 
                  //STTYPE Limits
-                new MemoryAreaLimits{MemoryType=STTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-999"}
+                new MemoryAreaLimits{MemoryType=STTYPEMEMORY_VALUE,PLCFamily=PLC2_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-999"}
                ,
-               new MemoryAreaLimits{MemoryType=STTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-999"}               ,
-               new MemoryAreaLimits{MemoryType=STTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="3-999",Helper2="1-999"}               ,
-               new MemoryAreaLimits{MemoryType=STTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileDisabled=true,Helper1="9-999",Helper2="1-999"}               
+               new MemoryAreaLimits{MemoryType=STTYPEMEMORY_VALUE,PLCFamily=PLC5_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-999"}               ,
+               new MemoryAreaLimits{MemoryType=STTYPEMEMORY_VALUE,PLCFamily=PLC5S_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="3-999",SizeRange="1-999"}               ,
+               new MemoryAreaLimits{MemoryType=STTYPEMEMORY_VALUE,PLCFamily=SLC500_VALUE,FileNumberDefault=-1,FileSlotLabel="File Number:",IsFileEnabled=true,FileSlotRange="9-999",SizeRange="1-999"}               
 
 
 

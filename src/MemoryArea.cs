@@ -73,10 +73,10 @@ namespace ABPLCTagProvider
             // If several limits match, the last one wins; the same holds for the defaults below.
             foreach (var item in memorylimits)
             {
-                FileSlotTextBox.Enabled = item.IsFileDisabled;
+                FileSlotTextBox.Enabled = item.IsFileEnabled;
                 // "0-0" is shown as "0". validatelimit turns it back into the range 0-0.
-                LabelHelperFileSlot.Text = item.Helper1 == "0-0" ? "0" : item.Helper1;
-                LabelHelperSize.Text = item.Helper2;
+                LabelHelperFileSlot.Text = item.FileSlotRange == "0-0" ? "0" : item.FileSlotRange;
+                LabelHelperSize.Text = item.SizeRange;
                 FileSlotLabel.Text = item.FileSlotLabel;
             }
             foreach (var defaultmemoryvalue in defaultmemoryvalues)
@@ -421,10 +421,10 @@ namespace ABPLCTagProvider
         public string MemoryType { get; set; }
         public string FileSlotLabel { get; set; }
         public string PLCFamily { get; set; }
-        public bool IsFileDisabled { get; set; }
+        public bool IsFileEnabled { get; set; }
         public int FileNumberDefault { get; set; }
-        public String Helper1 { get; set; }
-        public String Helper2 { get; set; }
+        public String FileSlotRange { get; set; }
+        public String SizeRange { get; set; }
         public MemoryAreaLimits()
         { }
     }
