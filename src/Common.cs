@@ -104,9 +104,9 @@ namespace ABPLCTagProvider
 
         public const string REMOVE_MEMORYAREA_HEADER = "Remove memory area";
 
-        public const string NO_MEMORY_HEADER = "No memory area added, do you want to add now?";
+        public const string NO_MEMORYAREA_MESSAGE = "No memory area added, do you want to add now?";
 
-        public const string NO_MEMORYAREA_ALERT = "Add atleast one memory area to save";
+        public const string NO_MEMORYAREA_HEADER = "Add atleast one memory area to save";
 
         public const string INVALID_PLC_IP_HEADER = "Invalid IP Address";
         public const string INVALID_PLC_IP_MESSAGE = "PLC ip address should be in range 0.0.0.0 to 255.255.255.255 and port number should be less than 32767";
@@ -190,7 +190,7 @@ namespace ABPLCTagProvider
 
         public const string SLC500_VALUE = "SLC500";
         public const string SLC500_TEXT = "SLC500";
-        public const string Family_Id = "PLCFamilyId";
+        public const string FAMILY_ID = "PLCFamilyId";
         public const string FAMILY_NAME = "PLCFamilyName";
         
         public const string FILE_SLOT_SIZEMESSAGE = "Please enter a valid file/slot number and size";

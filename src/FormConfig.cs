@@ -95,8 +95,8 @@ namespace ABPLCTagProvider
             PLCFamilyComboBox.Items.Add(slPLCFamily2);
             FamilyListItem slPLCFamily3 = new FamilyListItem("SLC500", "SLC500");
             PLCFamilyComboBox.Items.Add(slPLCFamily3);
-            PLCFamilyComboBox.DisplayMember = "PLCFamilyName";
-            PLCFamilyComboBox.ValueMember = "PLCFamilyId";
+            PLCFamilyComboBox.DisplayMember = Constants.FAMILY_NAME;
+            PLCFamilyComboBox.ValueMember = Constants.FAMILY_ID;
         }
 
         /// <summary>
@@ -153,18 +153,13 @@ namespace ABPLCTagProvider
 
 
                 string plcip = driverStation.Substring(0, driverStation.LastIndexOf(":"));
-                plcip = plcip.Substring(plcip.IndexOf(":") + 1) == "2222" ? plcip.Replace(":2222", string.Empty) : plcip;
+                plcip = plcip.Substring(plcip.IndexOf(":") + 1) == Constants.DEFAULT_PORTNUMBER ? plcip.Replace(":" + Constants.DEFAULT_PORTNUMBER, string.Empty) : plcip;
                 PLCIPAddressTextBox.Text = plcip;
 
 
                 // Indexes must match the item order from LoadPlcFamily. If no id matches, nothing
                 // is selected and ValidateSave later refuses the save.
-                var lookuptext = "0:" + "PLC2" + "," +
-                    "1:" + "PLC5" + "," +
-                    "2:" + "PLC5S" + "," +
-                    "3:" + "SLC500";
-
-                string[] keyValue = lookuptext.Split(',');
+                string[] keyValue = Constants.PLC_FAMILY.Split(',');
                 foreach (string eachValue in keyValue)
                 {
                     if (eachValue.Substring(eachValue.IndexOf(":") + 1).Equals(driverStation.Substring(driverStation.LastIndexOf(":") + 1)))
@@ -210,7 +205,7 @@ namespace ABPLCTagProvider
         private void Ok_Click(object sender, EventArgs e)
         {
             string driverStation;
-            driverStation = PLCIPAddressTextBox.Text.IndexOf(":") == -1 ? PLCIPAddressTextBox.Text + ":2222" : PLCIPAddressTextBox.Text;
+            driverStation = PLCIPAddressTextBox.Text.IndexOf(":") == -1 ? PLCIPAddressTextBox.Text + ":" + Constants.DEFAULT_PORTNUMBER : PLCIPAddressTextBox.Text;
             string plcipaddress = driverStation.Substring(0, driverStation.IndexOf(":"));
             string portnumber = driverStation.Substring(driverStation.IndexOf(":") + 1);
             StringBuilder _dMemoryAreaStorage = new StringBuilder(string.Empty);
@@ -253,13 +248,13 @@ namespace ABPLCTagProvider
             // shown.
             if (string.IsNullOrEmpty(PLCIPAddressTextBox.Text))
             {
-                MessageBox.Show("PLC ip address should be in range 0.0.0.0 to 255.255.255.255 and port number should be less than 32767", "Invalid plc ipaddress", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Constants.INVALID_PLC_IP_MESSAGE, Constants.INVALID_PLC_IP_ADDRESS, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
             else if (MemoryAreasListView.Items.Count == 0)
             {
-                if (System.Windows.Forms.MessageBox.Show("No memory area added, do you want to add now?", "Add atleast one memory area to save", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+                if (MessageBox.Show(Constants.NO_MEMORYAREA_MESSAGE, Constants.NO_MEMORYAREA_HEADER, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     // The add handler ignores sender and e, so nulls are accepted. The save still
                     // fails, and the user presses OK again after adding.
@@ -272,24 +267,24 @@ namespace ABPLCTagProvider
             // required as well. A port longer than five digits is rejected before it is parsed.
             if (!IsAddressValid(ipaddress) || portnumber.Length > 5 || ipaddress.IndexOf('.') == -1)
             {
-                MessageBox.Show("PLC ip address should be in range 0.0.0.0 to 255.255.255.255 and port number should be less than 32767", "Invalid IP Address", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Constants.INVALID_PLC_IP_MESSAGE, Constants.INVALID_PLC_IP_HEADER, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
             if (PLCFamilyComboBox.SelectedIndex == -1)
             {
-                MessageBox.Show("Invalid plc family address", "Invalid plc family", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Constants.INVALID_PLCFAMILY_MESSAGE, Constants.INVALID_PLC_FAMILYHEADER, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
             else if (string.IsNullOrEmpty(portnumber))
             {
-                MessageBox.Show("PLC ip address should be in range 0.0.0.0 to 255.255.255.255 and port number should be less than 32767", "Invalid plc ipaddress", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(Constants.INVALID_PLC_IP_MESSAGE, Constants.INVALID_PLC_IP_ADDRESS, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
             else if (!int.TryParse(portnumber, out port) || !Enumerable.Range(0, 65536).Contains(port))
             {
-                MessageBox.Show("PLC ip address should be in range 0.0.0.0 to 255.255.255.255 and port number should be less than 32767", "Invalid plc ipaddress", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Constants.INVALID_PLC_IP_MESSAGE, Constants.INVALID_PLC_IP_ADDRESS, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             else
@@ -331,7 +326,7 @@ namespace ABPLCTagProvider
             }
             else
             {
-                System.Windows.Forms.MessageBox.Show("Invalid plc family address", "Invalid plc family", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(Constants.INVALID_PLCFAMILY_MESSAGE, Constants.INVALID_PLC_FAMILYHEADER, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -376,11 +371,11 @@ namespace ABPLCTagProvider
             {
                 if (MemoryAreasListView.SelectedItems.Count == 0)
                 {
-                    MessageBox.Show("Please select a memoryArea to edit", "Edit memory area", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(Constants.EDIT_MEM_MESS, Constants.EDIT_MEM_HEADER, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 else if (PLCFamilyComboBox.SelectedIndex == -1)
                 {
-                    MessageBox.Show("Invalid plc family address", "Invalid plc family", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(Constants.INVALID_PLCFAMILY_MESSAGE, Constants.INVALID_PLC_FAMILYHEADER, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
         }
@@ -394,7 +389,7 @@ namespace ABPLCTagProvider
         {
             if (MemoryAreasListView.SelectedItems.Count > 0)
             {
-                if (System.Windows.Forms.MessageBox.Show("Are you sure you want to remove the memory area(s)?", "Remove memory area", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+                if (MessageBox.Show(Constants.REMOVE_MEMORYAREA_CONFIRMATIONMESSAGE, Constants.REMOVE_MEMORYAREA_HEADER, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     foreach (ListViewItem eachItem in MemoryAreasListView.SelectedItems)
                     {
@@ -407,7 +402,7 @@ namespace ABPLCTagProvider
             }
             else
             {
-                MessageBox.Show("Please select a memoryArea to remove", "Remove memory area", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Constants.REMOVE_MEM_MESS, Constants.REMOVE_MEM_HEADER, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

@@ -54,8 +54,8 @@ namespace ABPLCTagProvider
             MemoryTypeComboBox.Items.Add(item9);
             MemoryAreaItem item10 = new MemoryAreaItem("ST", "String (ST)");
             MemoryTypeComboBox.Items.Add(item10);
-            MemoryTypeComboBox.DisplayMember = "MemoryAreaName";
-            MemoryTypeComboBox.ValueMember = "MemoryAreaId";
+            MemoryTypeComboBox.DisplayMember = Constants.MEMORYAREA_NAME;
+            MemoryTypeComboBox.ValueMember = Constants.MEMORYAREA_ID;
         }
         private void ButtonCancel_Click(object sender, EventArgs e)
         {
@@ -92,11 +92,10 @@ namespace ABPLCTagProvider
                 var memoryElements = Common.Saved_MemoryAreas.Where(p => Common.Selected_MemoryArea == p.MemoryType && Common.Selected_FileNumber == p.FileSlotNumber);
                 // Maps combo index to type id. It must follow the order of LoadMemoryTypes, e.g.
                 // index 9 is "ST" only because item10 is added tenth.
-                string controlvalues = "0:O,1:I,2:S,3:B,4:N,5:T,6:C,7:R,8:F,9:ST";
                 string[] Values;
                 foreach (var item in memoryElements)
                 {
-                    Values = controlvalues.Split(',');
+                    Values = Constants.MEMORYAREAS_LIST.Split(',');
                     foreach (string val in Values)
                     {
                         if (val.Substring(val.IndexOf(":") + 1) == item.MemoryType)
@@ -130,7 +129,7 @@ namespace ABPLCTagProvider
                     bool exists = Common.Saved_MemoryAreas.Where(p => memoryType + FileSlotTextBox.Text == p.MemoryType + p.FileSlotNumber && !p.EditFlag).Any();
                     if (exists)
                     {
-                        MessageBox.Show("MemoryArea already exists", "Invalid plc family", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(Constants.MEMORYAREA_EXISTS, Constants.INVALID_PLC_FAMILYHEADER, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                     else
@@ -145,7 +144,7 @@ namespace ABPLCTagProvider
             }
             else
             {
-                MessageBox.Show("File/slot number or Size Exceeds the boundary", "Boundary Limit Exceeds", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Constants.LIMIT_ERROR, Constants.INVALID_LIMIT, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -237,7 +236,7 @@ namespace ABPLCTagProvider
             }
             else
             {
-                MessageBox.Show("Please enter a valid file/slot number and size", "check file/slot and size fields", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Constants.FILE_SLOT_SIZEMESSAGE, Constants.FILE_SLOT_SIZEHEADER, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return false;
         }

@@ -119,8 +119,8 @@ namespace ABPLCTagProvider
                     case "T":
                         // These are the sub-field names that are inserted into the Field* name
                         // formats. Their order sets the order of the tags.
-                        String[] IntType = "ACC,PRE".Split(',');
-                        String[] BoolType = "DN,TT,EN".Split(',');
+                        String[] IntType = Constants.TTYPE_MEMORYAREA_INTFIELDS.Split(',');
+                        String[] BoolType = Constants.TTYPE_MEMORYAREA_BOOLFIELDS.Split(',');
                         int timersize = Convert.ToInt32(item.Size);
                         int timerfileslot = Convert.ToInt32(item.FileSlot);
                         // The value passed here is not used. AddTCRMemoryAreas replaces it with
@@ -128,15 +128,15 @@ namespace ABPLCTagProvider
                         AddTCRMemoryAreas(tags, timerfileslot, IntType, BoolType, item.MemoryType, timersize , dfibrowsesourcenames);
                         break;
                     case "C":
-                        String[] IntTypecounter = "ACC,PRE".Split(',');
-                        String[] BoolTypecounter = "UA,UN,OV,DN,CD,CU".Split(',');
+                        String[] IntTypecounter = Constants.CTYPE_MEMORYAREA_INTFIELDS.Split(',');
+                        String[] BoolTypecounter = Constants.CTYPE_MEMORYAREA_BOOLFIELDS.Split(',');
                         int countersize = Convert.ToInt32(item.Size);
                         int counterfileslot = Convert.ToInt32(item.FileSlot);
                         AddTCRMemoryAreas(tags, counterfileslot, IntTypecounter, BoolTypecounter, item.MemoryType, countersize, dfibrowsesourcenames);
                         break;
                     case "R":
-                        String[] IntTypecontrol = "LEN,POS".Split(',');
-                        String[] BoolTypecontrol = "FD,IN,UL,ER,EM,DN,EU,EN".Split(',');
+                        String[] IntTypecontrol = Constants.RTYPE_MEMORYAREA_INTFIELDS.Split(',');
+                        String[] BoolTypecontrol = Constants.RTYPE_MEMORYAREA_BOOLFIELDS.Split(',');
                         int compoundsize = Convert.ToInt32(item.Size);
                         int compoundfileslot = Convert.ToInt32(item.FileSlot);
                         AddTCRMemoryAreas(tags, compoundfileslot, IntTypecontrol, BoolTypecontrol, item.MemoryType, compoundsize, dfibrowsesourcenames);
