@@ -87,14 +87,10 @@ namespace ABPLCTagProvider
         {
             // Item order is the index order the lookup table in LoadPreConfiguredValue relies on:
             // PLC2 0, PLC5 1, PLC5S 2, SLC500 3.
-            FamilyListItem slPLCFamily = new FamilyListItem("PLC2", "PLC2");
-            PLCFamilyComboBox.Items.Add(slPLCFamily);
-            FamilyListItem slPLCFamily1 = new FamilyListItem("PLC5", "PLC5");
-            PLCFamilyComboBox.Items.Add(slPLCFamily1);
-            FamilyListItem slPLCFamily2 = new FamilyListItem("PLC5S", "PLC5 as SoftPLC");
-            PLCFamilyComboBox.Items.Add(slPLCFamily2);
-            FamilyListItem slPLCFamily3 = new FamilyListItem("SLC500", "SLC500");
-            PLCFamilyComboBox.Items.Add(slPLCFamily3);
+            PLCFamilyComboBox.Items.Add(new FamilyListItem(Constants.PLC2_VALUE, Constants.PLC2_TEXT));
+            PLCFamilyComboBox.Items.Add(new FamilyListItem(Constants.PLC5_VALUE, Constants.PLC5_TEXT));
+            PLCFamilyComboBox.Items.Add(new FamilyListItem(Constants.PLC5S_VALUE, Constants.PLC5S_TEXT));
+            PLCFamilyComboBox.Items.Add(new FamilyListItem(Constants.SLC500_VALUE, Constants.SLC500_TEXT));
             PLCFamilyComboBox.DisplayMember = Constants.FAMILY_NAME;
             PLCFamilyComboBox.ValueMember = Constants.FAMILY_ID;
         }
@@ -118,12 +114,12 @@ namespace ABPLCTagProvider
                 // throws IndexOutOfRangeException.
                 var memAreaList = new List<string>(memoryAreas.Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries));
                 var memories = from n in memAreaList
-                               let parts = n.ToString().Split('/')
+                               let parts = n.Split('/')
                                select new
                                {
                                    MemoryType = parts[0],
                                    FileSlotNumber = parts[1],
-                                   Size = n.ToString().Split('/')[2]
+                                   Size = parts[2]
                                };
 
                 // To sort Alphabetically based
@@ -204,8 +200,7 @@ namespace ABPLCTagProvider
         /// <param name="e"></param>
         private void Ok_Click(object sender, EventArgs e)
         {
-            string driverStation;
-            driverStation = PLCIPAddressTextBox.Text.IndexOf(":") == -1 ? PLCIPAddressTextBox.Text + ":" + Constants.DEFAULT_PORTNUMBER : PLCIPAddressTextBox.Text;
+            string driverStation = PLCIPAddressTextBox.Text.IndexOf(":") == -1 ? PLCIPAddressTextBox.Text + ":" + Constants.DEFAULT_PORTNUMBER : PLCIPAddressTextBox.Text;
             string plcipaddress = driverStation.Substring(0, driverStation.IndexOf(":"));
             string portnumber = driverStation.Substring(driverStation.IndexOf(":") + 1);
             StringBuilder _dMemoryAreaStorage = new StringBuilder(string.Empty);

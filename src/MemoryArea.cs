@@ -34,26 +34,16 @@ namespace ABPLCTagProvider
         }
         private void LoadMemoryTypes()
         {
-            MemoryAreaItem item1 = new MemoryAreaItem("O", "Output(O)");
-            MemoryTypeComboBox.Items.Add(item1);
-            MemoryAreaItem item2 = new MemoryAreaItem("I", "Input (I)");
-            MemoryTypeComboBox.Items.Add(item2);
-            MemoryAreaItem item3 = new MemoryAreaItem("S", "Status (S)");
-            MemoryTypeComboBox.Items.Add(item3);
-            MemoryAreaItem item4 = new MemoryAreaItem("B", "Binary (B)");
-            MemoryTypeComboBox.Items.Add(item4);
-            MemoryAreaItem item5 = new MemoryAreaItem("N", "Integer (N)");
-            MemoryTypeComboBox.Items.Add(item5);
-            MemoryAreaItem item6 = new MemoryAreaItem("T", "Timer (T)");
-            MemoryTypeComboBox.Items.Add(item6);
-            MemoryAreaItem item7 = new MemoryAreaItem("C", "Counter (C)");
-            MemoryTypeComboBox.Items.Add(item7);
-            MemoryAreaItem item8 = new MemoryAreaItem("R", "Control (R)");
-            MemoryTypeComboBox.Items.Add(item8);
-            MemoryAreaItem item9 = new MemoryAreaItem("F", "Float (F)");
-            MemoryTypeComboBox.Items.Add(item9);
-            MemoryAreaItem item10 = new MemoryAreaItem("ST", "String (ST)");
-            MemoryTypeComboBox.Items.Add(item10);
+            MemoryTypeComboBox.Items.Add(new MemoryAreaItem(Constants.OTYPEMEMORY_VALUE, Constants.OTYPEMEMORY_TEXT));
+            MemoryTypeComboBox.Items.Add(new MemoryAreaItem(Constants.ITYPEMEMORY_VALUE, Constants.ITYPEMEMORY_TEXT));
+            MemoryTypeComboBox.Items.Add(new MemoryAreaItem(Constants.STYPEMEMORY_VALUE, Constants.STYPEMEMORY_TEXT));
+            MemoryTypeComboBox.Items.Add(new MemoryAreaItem(Constants.BTYPEMEMORY_VALUE, Constants.BTYPEMEMORY_TEXT));
+            MemoryTypeComboBox.Items.Add(new MemoryAreaItem(Constants.NTYPEMEMORY_VALUE, Constants.NTYPEMEMORY_TEXT));
+            MemoryTypeComboBox.Items.Add(new MemoryAreaItem(Constants.TTYPEMEMORY_VALUE, Constants.TTYPEMEMORY_TEXT));
+            MemoryTypeComboBox.Items.Add(new MemoryAreaItem(Constants.CTYPEMEMORY_VALUE, Constants.CTYPEMEMORY_TEXT));
+            MemoryTypeComboBox.Items.Add(new MemoryAreaItem(Constants.RTYPEMEMORY_VALUE, Constants.RTYPEMEMORY_TEXT));
+            MemoryTypeComboBox.Items.Add(new MemoryAreaItem(Constants.FTYPEMEMORY_VALUE, Constants.FTYPEMEMORY_TEXT));
+            MemoryTypeComboBox.Items.Add(new MemoryAreaItem(Constants.STTYPEMEMORY_VALUE, Constants.STTYPEMEMORY_TEXT));
             MemoryTypeComboBox.DisplayMember = Constants.MEMORYAREA_NAME;
             MemoryTypeComboBox.ValueMember = Constants.MEMORYAREA_ID;
         }
@@ -90,8 +80,8 @@ namespace ABPLCTagProvider
             if (!string.IsNullOrEmpty(Common.Selected_MemoryArea) && Common.Saved_MemoryAreas != null && !string.IsNullOrEmpty(Common.Selected_FileNumber))
             {
                 var memoryElements = Common.Saved_MemoryAreas.Where(p => Common.Selected_MemoryArea == p.MemoryType && Common.Selected_FileNumber == p.FileSlotNumber);
-                // Maps combo index to type id. It must follow the order of LoadMemoryTypes, e.g.
-                // index 9 is "ST" only because item10 is added tenth.
+                // MEMORYAREAS_LIST maps combo index to type id. It must follow the order of
+                // LoadMemoryTypes, e.g. index 9 is "ST" only because ST is added tenth.
                 string[] Values;
                 foreach (var item in memoryElements)
                 {
@@ -179,8 +169,7 @@ namespace ABPLCTagProvider
                 });
                 // File numbers compare as strings, so "10" sorts before "9". Entries with the same
                 // file number are then ordered by type.
-                var sortnodes = Common.Saved_MemoryAreas.OrderBy(x => x.FileSlotNumber).ThenBy(y => y.MemoryType);
-                Common.Saved_MemoryAreas = sortnodes.ToList<MemoryAreaElements>();
+                Common.Saved_MemoryAreas = Common.Saved_MemoryAreas.OrderBy(x => x.FileSlotNumber).ThenBy(y => y.MemoryType).ToList();
                 // The list view is rebuilt from the sorted list, so the row added above is
                 // replaced by the sorted copy.
                 frmConfg_Parent.MemoryAreasListView.Items.Clear();
@@ -211,8 +200,7 @@ namespace ABPLCTagProvider
                 // the range 0-0, so only file 0 passes.
                 if (helpertext1.Length != 2)
                 {
-                    string value = "0-0";
-                    helpertext1 = value.Split('-');
+                    helpertext1 = "0-0".Split('-');
                 }
                 if (!string.IsNullOrEmpty(optionalfilenumber))
                 {

@@ -74,9 +74,9 @@ namespace ABPLCTagProvider
             // have already been built.
             var MemoryAreaRowName = listMemoryAreas.Select(n => new
             {
-                MemoryType = n.ToString().Split('/')[0],
-                FileSlot = n.ToString().Split('/')[1],
-                Size = n.ToString().Split('/')[2]
+                MemoryType = n.Split('/')[0],
+                FileSlot = n.Split('/')[1],
+                Size = n.Split('/')[2]
             });
 
             List<Tag> tags = new List<Tag>();
