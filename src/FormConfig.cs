@@ -123,11 +123,11 @@ namespace ABPLCTagProvider
                                };
 
                 // To sort Alphabetically based
-                var memoriess = memories.OrderBy(x => x.FileSlotNumber).ThenBy(y => y.MemoryType);
+                var sortedMemories = memories.OrderBy(x => x.FileSlotNumber).ThenBy(y => y.MemoryType);
 
                 Common.Saved_MemoryAreas = new List<MemoryAreaElements>();
 
-                foreach (var mem in memoriess)
+                foreach (var mem in sortedMemories)
                 {
                     Common.Saved_MemoryAreas.Add(new MemoryAreaElements
                     {
@@ -137,7 +137,7 @@ namespace ABPLCTagProvider
                     });
                 }
 
-                var listItems = from r in memoriess
+                var listItems = from r in sortedMemories
                                 select new ListViewItem(new[]
                             {
                                 r.MemoryType,
@@ -176,11 +176,11 @@ namespace ABPLCTagProvider
                 // Defaults are ordered by FileSlotNumber only, while saved areas are also ordered
                 // by type. FileSlotNumber compares as text in both cases, so "10" sorts before
                 // "7".
-                var memoriess = Constants.DEFAULT_MEMORY_VALUES.OrderBy(x => x.FileSlotNumber);
+                var sortedMemories = Constants.DEFAULT_MEMORY_VALUES.OrderBy(x => x.FileSlotNumber);
 
-                Common.Saved_MemoryAreas = memoriess.ToList();
+                Common.Saved_MemoryAreas = sortedMemories.ToList();
 
-                var listItems = from r in memoriess
+                var listItems = from r in sortedMemories
                                 select new ListViewItem(new[]
                             {
                                 r.MemoryType,
@@ -203,7 +203,7 @@ namespace ABPLCTagProvider
             string driverStation = PLCIPAddressTextBox.Text.IndexOf(":") == -1 ? PLCIPAddressTextBox.Text + ":" + Constants.DEFAULT_PORTNUMBER : PLCIPAddressTextBox.Text;
             string plcipaddress = driverStation.Substring(0, driverStation.IndexOf(":"));
             string portnumber = driverStation.Substring(driverStation.IndexOf(":") + 1);
-            StringBuilder _dMemoryAreaStorage = new StringBuilder(string.Empty);
+            StringBuilder memoryAreaStorage = new StringBuilder(string.Empty);
 
             // Nothing in _config changes unless every check passes.
             if (ValidateSave(plcipaddress, portnumber))
@@ -219,10 +219,10 @@ namespace ABPLCTagProvider
                 {
                     // Rows are written in list view order as Type/File/Size with a trailing ';',
                     // the format LoadPreConfiguredValue splits.
-                    _dMemoryAreaStorage.Append(MemoryAreasListView.Items[i].SubItems[0].Text + "/" + MemoryAreasListView.Items[i].SubItems[1].Text + "/" + MemoryAreasListView.Items[i].SubItems[2].Text + ";");
+                    memoryAreaStorage.Append(MemoryAreasListView.Items[i].SubItems[0].Text + "/" + MemoryAreasListView.Items[i].SubItems[1].Text + "/" + MemoryAreasListView.Items[i].SubItems[2].Text + ";");
                 }
 
-                _config.MemoryAreas = _dMemoryAreaStorage.ToString();
+                _config.MemoryAreas = memoryAreaStorage.ToString();
                 DialogResult = DialogResult.OK;
                 Close();
             }

@@ -64,15 +64,15 @@ namespace ABPLCTagProvider
                 return null;
             // Only CRLF pairs are removed, so rows may be laid out one per line. Trim affects only
             // the two ends of the whole string.
-            string sMemoryAresConfig = _config.MemoryAreas.Trim().Replace("\r\n", string.Empty);
+            string sMemoryAreasConfig = _config.MemoryAreas.Trim().Replace("\r\n", string.Empty);
 
             // RemoveEmptyEntries drops the empty piece left by a trailing or doubled ';'.
-            List<string> listMemoryAreas = new List<string>(sMemoryAresConfig.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries));
+            List<string> listMemoryAreas = new List<string>(sMemoryAreasConfig.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries));
 
             // This projection runs lazily inside the foreach. A row with fewer than three '/'
             // parts throws IndexOutOfRangeException at that point, after tags for earlier rows
             // have already been built.
-            var MemoryAreaRowName = listMemoryAreas.Select(n => new
+            var memoryAreaRows = listMemoryAreas.Select(n => new
             {
                 MemoryType = n.Split('/')[0],
                 FileSlot = n.Split('/')[1],
@@ -82,7 +82,7 @@ namespace ABPLCTagProvider
             List<Tag> tags = new List<Tag>();
 
             BrowseSourceNames dfibrowsesourcenames = new BrowseSourceNames();
-            foreach (var item in MemoryAreaRowName)
+            foreach (var item in memoryAreaRows)
             {
                 // Types without a case are skipped silently. Matching is case-sensitive, so "n" is
                 // ignored.
@@ -137,9 +137,9 @@ namespace ABPLCTagProvider
                     case "R":
                         String[] IntTypecontrol = Constants.RTYPE_MEMORYAREA_INTFIELDS.Split(',');
                         String[] BoolTypecontrol = Constants.RTYPE_MEMORYAREA_BOOLFIELDS.Split(',');
-                        int compoundsize = Convert.ToInt32(item.Size);
-                        int compoundfileslot = Convert.ToInt32(item.FileSlot);
-                        AddTCRMemoryAreas(tags, compoundfileslot, IntTypecontrol, BoolTypecontrol, item.MemoryType, compoundsize, dfibrowsesourcenames);
+                        int controlsize = Convert.ToInt32(item.Size);
+                        int controlfileslot = Convert.ToInt32(item.FileSlot);
+                        AddTCRMemoryAreas(tags, controlfileslot, IntTypecontrol, BoolTypecontrol, item.MemoryType, controlsize, dfibrowsesourcenames);
                         break;
                     case "N":
                         int integersize = Convert.ToInt32(item.Size);
@@ -224,14 +224,14 @@ namespace ABPLCTagProvider
                 tags.Add(tg);
 
                 // Bits 0–15 cover one 16-bit word. The bit number stays decimal.
-                for (int Beat = 0; Beat < 16; Beat++)
+                for (int bit = 0; bit < 16; bit++)
                 {
 
                     tg = new Tag();
-                    tg.BrowseName = string.Format(tagpropeties.FieldBrowsename,conversion, Beat);
-                    tg.SourceName = string.Format(tagpropeties.FieldSourcename, fileslotnumber, conversion, Beat);
+                    tg.BrowseName = string.Format(tagpropeties.FieldBrowsename,conversion, bit);
+                    tg.SourceName = string.Format(tagpropeties.FieldSourcename, fileslotnumber, conversion, bit);
                     tg.Type = TagType.Bool;
-                    tg.TargetName = string.Format(tagpropeties.FieldTargetname, conversion, Beat);
+                    tg.TargetName = string.Format(tagpropeties.FieldTargetname, conversion, bit);
                     tg.CommUrl = CommURL.StringFromParams(SourceName, tg.SourceName, 1, 0, CommURL.Action.Specified, CommURL.Scan.One, tg.SourceName);
                     tags.Add(tg);
                 }
@@ -257,14 +257,14 @@ namespace ABPLCTagProvider
                 tg.CommUrl = CommURL.StringFromParams(SourceName, tg.SourceName, 1, 0, CommURL.Action.Specified, CommURL.Scan.One, tg.SourceName);
                 tags.Add(tg);
 
-                for (int Beat = 0; Beat < 16; Beat++)
+                for (int bit = 0; bit < 16; bit++)
                 {
 
                     tg = new Tag();
-                    tg.BrowseName = string.Format(tagpropeties.FieldBrowsename, i, Beat);
-                    tg.SourceName = string.Format(tagpropeties.FieldSourcename,i,Beat);
+                    tg.BrowseName = string.Format(tagpropeties.FieldBrowsename, i, bit);
+                    tg.SourceName = string.Format(tagpropeties.FieldSourcename,i,bit);
                     tg.Type = TagType.Bool;
-                    tg.TargetName = string.Format(tagpropeties.FieldTargetname,i,Beat);
+                    tg.TargetName = string.Format(tagpropeties.FieldTargetname,i,bit);
                     tg.CommUrl = CommURL.StringFromParams(SourceName, tg.SourceName, 1, 0, CommURL.Action.Specified, CommURL.Scan.One, tg.SourceName);
                     tags.Add(tg);
                 }
